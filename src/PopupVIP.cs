@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds no behaviour of its own; everything comes from Popup.
+/// </summary>
+public class PopupVIP : Popup
+{
+    
+}
