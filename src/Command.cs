@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Diagnostics;
+using Debug = UnityEngine.Debug;
 
 public class Command : MonoBehaviour
 {

@@ -323,7 +323,9 @@ public class Drawer : MonoBehaviour
         // SetParent keeps world scale, so local scale is reset to keep the line at the root's
         // scale.
         drawnObj.transform.localScale = Vector3.one;
-        
+        // Points are drawRoot-local, so the line sits at the root's origin.
+        drawnObj.transform.localPosition = Vector3.zero;
+
 
         return drawnObj;
     }
@@ -363,6 +365,10 @@ public class Drawer : MonoBehaviour
             this.focused.OnBind(dot);
 
             focused.gameObject.layer = LayerMask.NameToLayer("Drawing");
+
+            // A line joined while the editor plays its stage becomes that stage's hint.
+            if (GameMain.IsEditMode)
+                focused.SavePathToHint();
 
 
             drawList.Add(focused);

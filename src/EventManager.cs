@@ -24,7 +24,7 @@ public class EventManager : MonoSingleton<EventManager>
 			listeners.Add(eventType, actionList);
 		}
 	}
-	public void DispatchEvent(EVENT_TYPE eventType, Component sender, object param = null)
+	public void DispatchEvent(EVENT_TYPE eventType, Component sender = null, object param = null)
 	{
 		List<onEvent> actionList = null;
 		if (listeners.TryGetValue(eventType, out actionList) == false)

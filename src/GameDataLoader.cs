@@ -22,14 +22,15 @@ public class GameDataLoader : MonoSingleton<GameDataLoader>
     public Stage GetCurrentStage() { return GetCurrentPack().stageList[levelIndex - 1]; }
 
     /// <summary>
-    /// The next level counts as available only once the current level has a saved LevelData record.
+    /// The next level counts as available only once the current level has a saved LevelData record,
+    /// and never at the pack's last level.
     /// </summary>
-    public bool IsNextAvailable() { return MonoSingleton<PlayerDataManager>.Instance.GetLevelData(packIndex, levelIndex) != null; }
+    public bool IsNextAvailable() { return levelIndex < GetCurrentPack().stageList.Count && MonoSingleton<PlayerDataManager>.Instance.GetLevelData(packIndex, levelIndex) != null; }
     public bool IsPrevAvailable() { return levelIndex > 1; }
 
     public Stage GetNextStage()
     {
-        // No range check here; stepping past the last stage makes the stageList index throw.
+        // No range check here; callers step only while IsNextAvailable, which is false at the last stage.
         levelIndex++;
         return GetCurrentStage();
     }
@@ -86,9 +87,11 @@ public class GameDataLoader : MonoSingleton<GameDataLoader>
 
         foreach (FileInfo f in info)
         {
-            // Packs are appended in GetFiles order; this path does not call SortPackList.
             LoadJsonData(f.ToString());
         }
+
+        // Packs are looked up by their GameOption.packName index, whatever the file order.
+        SortPackList();
     }
 
     void SortPackList()

@@ -189,8 +189,16 @@ public class GameMain : MonoBehaviour
     System.Collections.IEnumerator GameClear()
     {
         GameState = STATE.CLEAR;
-        MonoSingleton<SceneControlManager>.Instance.LoadSceneAsync(SceneType.Editor, LoadingType.None);
-        EditManager.Instance.UpdateEditorView();
+        if (IsEditMode)
+        {
+            MonoSingleton<SceneControlManager>.Instance.LoadSceneAsync(SceneType.Editor, LoadingType.None);
+            EditManager.Instance.UpdateEditorView();
+        }
+        else
+        {
+            AddNewClearData();
+            MonoSingleton<PopupManager>.Instance.Open(PopupType.PopupClear, OnCloseClearPopup);
+        }
         yield return null;
         yield return null;
     }

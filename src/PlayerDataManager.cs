@@ -252,7 +252,7 @@ public class PlayerDataManager : MonoSingleton<PlayerDataManager>
         dict["levelData"] = listLevelData;
 
         // Output shape is {"levelData":[...]}, which ParseLevelData reads back.
-        return BizzyBeeGames.Utilities.ConvertToJsonString(dict, false);
+        return ZaldaTix.Utilities.ConvertToJsonString(dict, false);
 
     }
 

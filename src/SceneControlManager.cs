@@ -40,7 +40,7 @@ public class SceneControlManager : MonoSingleton<SceneControlManager>
     }
 
     IEnumerator loadSceneCoroutine;
-    public void LoadSceneAsync(SceneType sceneType, LoadingType loadType, float waitTime = 1)
+    public void LoadSceneAsync(SceneType sceneType, LoadingType loadType = LoadingType.Fade, float waitTime = 1)
     {
         if (this.loadSceneCoroutine != null)
             return;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using Game.View;
 
 public class SceneGame : SceneClass
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
-using Game.View;
 
 /// <summary>
 /// Drives the lobby screens; lobbyElement is indexed by STATE, so the array order must match the

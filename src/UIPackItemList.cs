@@ -62,6 +62,7 @@ public class UIPackItemList : MonoBehaviour
         // Each stage is worth up to 3 stars, so 20 stages give a max of 60.
         MaxRate = (data.stageList.Count) * 3;
         packNameText.text = data.PackId.ToString();
+        packDiscText.text = Pack.GetPackDiscription(PackIndex);
         SetGauge();
         OnUpdate();
     }

@@ -1,0 +1,6 @@
+/// <summary>
+/// Difficulty column of the example data sheet.
+/// </summary>
+public enum Difficulty
+{
+}

@@ -1,0 +1,32 @@
+/// <summary>
+/// Events sent through EventManager.
+/// </summary>
+public enum EVENT_TYPE
+{
+    START_GAME,
+    START_DRAW,
+    END_DRAW,
+    CANCLE_DRAW,
+    REMOVE_DRAW,
+    CLEAR_DRAW,
+    UNDO_DRAW,
+    CHECK_SOLVE,
+    SET_POINTER_SIZE,
+    CREATE_WALL,
+    CREATE_BLANK,
+    UPDATE_GAME_UI,
+    UPDATE_STAGE_UI,
+    UPDATE_CURRENCY_UI,
+    BTN_BACK,
+    BTN_HINT,
+    BTN_RESET,
+    BTN_SETTING,
+    BTN_LEVEL_NEXT,
+    BTN_LEVEL_PREV,
+    LOBBY_BACK,
+    LOBBY_PACK,
+    LOBBY_STAGE,
+    LOBBY_START_STAGE,
+    SHOW_TOP_UI,
+    HIDE_TOP_UI,
+}

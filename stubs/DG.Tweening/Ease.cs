@@ -1,0 +1,12 @@
+// Replacement for DOTween: the easing curves the scripts use.
+namespace DG.Tweening
+{
+    public enum Ease
+    {
+        Unset,
+        Linear,
+        OutQuad,
+        OutCirc,
+        OutBack
+    }
+}

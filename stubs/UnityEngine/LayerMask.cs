@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine: layer names from the table the host fills.
+using System;
+
+namespace UnityEngine
+{
+    public struct LayerMask
+    {
+        internal static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null };
+
+        public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
+
+        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? names[layer] ?? "" : "";
+    }
+}

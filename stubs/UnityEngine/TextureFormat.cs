@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: texture pixel formats.
+namespace UnityEngine
+{
+    public enum TextureFormat
+    {
+        RGB24 = 3,
+        RGBA32 = 4
+    }
+}
