@@ -104,6 +104,16 @@ namespace UnityEngine
             return default(T);
         }
 
+        public T[] GetComponents<T>()
+        {
+            var result = new List<T>();
+            foreach (var c in components)
+            {
+                if (!c.destroyed && c is T t) result.Add(t);
+            }
+            return result.ToArray();
+        }
+
         public T GetComponentInChildren<T>()
         {
             var all = GetComponentsInChildren<T>();
