@@ -21,6 +21,11 @@ public class Host
     /// </summary>
     private const float DragStep = 10f;
 
+    /// <summary>
+    /// Seconds that pass after a click, a release or a key, as between two actions of a person.
+    /// </summary>
+    private const float HumanPause = 0.1f;
+
     private Vector2 mouse;
     private bool pressed;
 
@@ -81,7 +86,7 @@ public class Host
         var data = new PointerEventData { position = ScreenRect(target).center };
         foreach (var handler in target.GetComponents<IPointerDownHandler>()) handler.OnPointerDown(data);
         foreach (var handler in target.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(data);
-        Step();
+        Wait(HumanPause);
         return true;
     }
 
@@ -123,13 +128,13 @@ public class Host
     {
         pressed = false;
         EngineHost.SetMouse(mouse, false);
-        Step();
+        Wait(HumanPause);
     }
 
     public void Key(string key)
     {
         EngineHost.PressKey(Enum.Parse<KeyCode>(key));
-        Step();
+        Wait(HumanPause);
     }
 
     public void Quit() => EngineHost.Quit();
