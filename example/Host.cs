@@ -148,17 +148,17 @@ public class Host
         var text = new StringBuilder();
         foreach (var go in EngineHost.ActiveObjects())
         {
-            var label = go.GetComponent<Text>();
-            var button = go.GetComponent<Button>();
-            var image = go.GetComponent<Image>();
-            var collider = go.GetComponent<Collider2D>();
+            var label = go.GetComponents<Text>().FirstOrDefault(t => t.enabled);
+            var button = go.GetComponents<Button>().FirstOrDefault(b => b.enabled);
+            var image = go.GetComponents<Image>().FirstOrDefault(i => i.enabled);
+            var collider = go.GetComponents<Collider2D>().FirstOrDefault(c => c.enabled);
             if (label == null && button == null && image == null && collider == null) continue;
             var r = ScreenRect(go);
             text.Append(string.Format(CultureInfo.InvariantCulture, "{0} [{1:0},{2:0} {3:0}x{4:0}]", go.name, r.x, r.y, r.width, r.height));
             if (label != null) text.Append(" \"" + label.text + "\"");
             if (button != null) text.Append(button.interactable ? " button" : " button(off)");
-            if (image != null && image.enabled) text.Append(" image " + image.color + (image.sprite != null ? " " + image.sprite.name : ""));
-            if (collider != null && collider.enabled) text.Append(" collider");
+            if (image != null) text.Append(" image " + image.color + (image.sprite != null ? " " + image.sprite.name : ""));
+            if (collider != null) text.Append(" collider");
             text.AppendLine();
         }
         return text.ToString();

@@ -395,6 +395,7 @@ namespace UnityEngine
             frame = 0;
             Time.time = 0;
             Time.deltaTime = 0;
+            Screen.SetResolution(540, 960, false);
             Input.Reset();
             Triggers.Reset();
             PlayerPrefs.Reset();
