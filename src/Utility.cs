@@ -73,7 +73,7 @@ public class Utility
     /// The centre of a cell in a grid centred at 0, as GameGrid places cells: x on the row axis (row 0
     /// on top), y on the column axis.
     /// </summary>
-    public static Vector2 CellPosToLocalTilePos(ZaldaTix.DotConnect.CellPos cellPos, int rows, int cols, int size)
+    public static Vector2 CellPosToLocalTilePos(CellPos cellPos, int rows, int cols, int size)
     {
         float rowAxis = -cellPos.row * size + rows * size / 2f - size / 2f;
         float colAxis = cellPos.col * size - cols * size / 2f + size / 2f;

@@ -118,6 +118,11 @@ public class JobTests
         play.Line((0, 0), (0, 2), (0, 4));
         Assert.Equal(1, play.Lines);
         Assert.Equal("Move : 1/3", play.Text("Moves"));
+        var line = play.Host.Find("Drawing(Clone)").GetComponent<LineRenderer>();
+        Assert.NotEqual(1f, line.widthMultiplier);
+        Assert.Equal(Vector3.one * 1.25f, play.Host.Find("DotImage").transform.localScale);
+        play.Host.Wait(0.5f);
+        Assert.Equal(1f, line.widthMultiplier);
 
         play.Line((2, 0), (2, 1), (0, 1));
         Assert.Equal(0, play.Lines);
@@ -218,6 +223,9 @@ public class JobTests
         using var play = new Play();
         play.Host.Click("Shop");
         Assert.True(play.Shown("PopupShop") && play.Shown("BackBlock"));
+        Assert.True(play.Host.Find("PopupShop").transform.localScale.x < 0.5f);
+        play.Host.Wait(0.3f);
+        Assert.Equal(Vector3.one, play.Host.Find("PopupShop").transform.localScale);
         play.Host.Click("BackBlock");
         Assert.False(play.Shown("PopupShop") || play.Shown("BackBlock"));
 

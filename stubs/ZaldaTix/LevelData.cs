@@ -1,4 +1,5 @@
 // Replacement for the ZaldaTix level data the scripts call: the members a Stage is imported from.
+// Built with the game (src/Game.csproj), since its cells are the game's CellPos.
 using System.Collections.Generic;
 
 namespace ZaldaTix.DotConnect
