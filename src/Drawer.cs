@@ -325,7 +325,7 @@ public class Drawer : MonoBehaviour
         drawnObj.transform.localScale = Vector3.one;
         // Points are drawRoot-local, so the line sits at the root's origin.
         drawnObj.transform.localPosition = Vector3.zero;
-
+        
 
         return drawnObj;
     }
