@@ -64,8 +64,6 @@ namespace DG.Tweening
         {
             switch (ease)
             {
-                case Ease.Linear:
-                    return t;
                 case Ease.OutCirc:
                     return (float)Math.Sqrt(1 - (t - 1) * (t - 1));
                 case Ease.OutBack:

@@ -44,6 +44,4 @@ public class JSONNode
     }
 
     public static explicit operator float(JSONNode node) => (float)node.AsDouble;
-
-    public override string ToString() => (string)this;
 }

@@ -3,10 +3,7 @@ namespace UnityEngine.EventSystems
 {
     public enum EventTriggerType
     {
-        PointerEnter = 0,
-        PointerExit = 1,
         PointerDown = 2,
-        PointerUp = 3,
         PointerClick = 4
     }
 }

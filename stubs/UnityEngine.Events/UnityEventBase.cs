@@ -18,8 +18,6 @@ namespace UnityEngine.Events
             m_Calls.Add(new PersistentCall { m_Target = target, m_MethodName = call.Method.Name });
         }
 
-        public int GetPersistentEventCount() => m_Calls.Count;
-
         protected void InvokePersistent(object argument)
         {
             foreach (var call in m_Calls.ToArray()) call.Invoke(argument);

@@ -11,8 +11,6 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
 
-        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
-
         public void Invoke(T0 arg0)
         {
             InvokePersistent(arg0);

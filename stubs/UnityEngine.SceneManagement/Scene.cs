@@ -11,7 +11,5 @@ namespace UnityEngine.SceneManagement
         public string name { get; }
 
         public bool isLoaded => name != null && Engine.scenes.TryGetValue(name, out var scene) && scene.loaded;
-
-        public bool IsValid() => isLoaded;
     }
 }

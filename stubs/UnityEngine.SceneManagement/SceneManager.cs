@@ -35,8 +35,6 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetSceneByName(string name) => new Scene(name);
 
-        public static Scene GetActiveScene() => new Scene(Engine.activeScene?.name);
-
         public static bool SetActiveScene(Scene scene)
         {
             if (!scene.isLoaded) return false;

@@ -1,14 +1,10 @@
-// Stand-in for the Unity engine: a UI mesh builder holding vertices.
-using System.Collections.Generic;
-
+// Stand-in for the Unity engine: a UI mesh builder; nothing is drawn, so it holds no mesh.
 namespace UnityEngine.UI
 {
     public class VertexHelper
     {
-        private readonly List<Vector3> vertices = new List<Vector3>();
-
-        public int currentVertCount => vertices.Count;
-
-        public void Clear() => vertices.Clear();
+        public void Clear()
+        {
+        }
     }
 }

@@ -14,7 +14,5 @@ namespace UnityEngine
         public bool allowSceneActivation { get; set; } = true;
 
         public bool isDone { get; internal set; }
-
-        public float progress { get; internal set; }
     }
 }

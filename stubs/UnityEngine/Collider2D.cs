@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public class Collider2D : Behaviour
     {
-        public bool isTrigger = true;
-
         /// <summary>
         /// The outline in world space; a circle gives its centre alone.
         /// </summary>

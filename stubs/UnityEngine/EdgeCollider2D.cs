@@ -13,8 +13,6 @@ namespace UnityEngine
             set => m_Points = value == null ? new Vector2[0] : (Vector2[])value.Clone();
         }
 
-        public int pointCount => m_Points.Length;
-
         public void Reset() => m_Points = new Vector2[0];
 
         internal override Vector2[] WorldPoints()

@@ -371,7 +371,6 @@ namespace UnityEngine
                 if (!op.allowSceneActivation) continue;
                 operations.Remove(op);
                 op.run();
-                op.progress = 1;
                 op.isDone = true;
                 if (op.isLoad) SendToAll("OnLevelWasLoaded");
             }

@@ -13,11 +13,7 @@ namespace UnityEngine
         public static float Max(float a, float b) => a > b ? a : b;
         public static int Max(int a, int b) => a > b ? a : b;
         public static float Abs(float value) => Math.Abs(value);
-        public static int Abs(int value) => Math.Abs(value);
-        public static float Sqrt(float value) => (float)Math.Sqrt(value);
-        public static float Floor(float value) => (float)Math.Floor(value);
         public static float Round(float value) => (float)Math.Round(value, MidpointRounding.AwayFromZero);
         public static int CeilToInt(float value) => (int)Math.Ceiling(value);
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
     }
 }

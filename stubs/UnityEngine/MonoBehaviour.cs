@@ -12,10 +12,6 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(c => c.routine == routine);
 
-        public void StopCoroutine(Coroutine routine) => Engine.StopCoroutine(c => c == routine);
-
-        public void StopAllCoroutines() => Engine.StopCoroutine(c => c.owner == this);
-
         public static void print(object message) => Debug.Log(message);
     }
 }

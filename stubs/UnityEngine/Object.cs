@@ -19,8 +19,6 @@ namespace UnityEngine
 
         public virtual HideFlags hideFlags { get => flags; set => flags = value; }
 
-        public int GetInstanceID() => id;
-
         private static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 
         public static implicit operator bool(Object o) => !IsNull(o);
@@ -38,8 +36,6 @@ namespace UnityEngine
         public override int GetHashCode() => id;
 
         public override string ToString() => name;
-
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, Vector3.zero, Quaternion.identity);
 
         /// <summary>
         /// Copies the whole hierarchy of a GameObject or of a component's GameObject; the copy is a live
@@ -75,8 +71,6 @@ namespace UnityEngine
             if (!IsNull(obj) && !Engine.toDestroy.Contains(obj)) Engine.toDestroy.Add(obj);
         }
 
-        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
-
         public static Object FindObjectOfType(Type type)
         {
             foreach (var go in Engine.Hierarchy(true))
@@ -86,7 +80,5 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static T FindObjectOfType<T>() where T : Object => FindObjectOfType(typeof(T)) as T;
     }
 }

@@ -43,8 +43,6 @@ namespace UnityEngine
 
         public static void SetFloat(string key, float value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
 
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-
         public static void Save()
         {
             Directory.CreateDirectory(Application.persistentDataPath);

@@ -10,7 +10,6 @@ namespace UnityEngine
 
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
-        public Quaternion rotation { get; set; } = Quaternion.identity;
 
         public Transform parent
         {
@@ -58,8 +57,6 @@ namespace UnityEngine
             }
             Engine.ActivityChanged(gameObject, was);
         }
-
-        public int GetSiblingIndex() => parentTransform == null ? Engine.roots.IndexOf(gameObject) : parentTransform.children.IndexOf(this);
 
         public void SetSiblingIndex(int index)
         {
