@@ -146,8 +146,8 @@ public static class Scenes
 
         var ui = Node("GameUI", root.transform, 0, -750, 1080, 300).AddComponent<GameUI>();
         Set(ui, "btnSprites", new[] { Prefabs.Placeholder("button_on"), Prefabs.Placeholder("button_off") });
-        Click("Back", ui.transform, -420, 900, ui.OnButtonBack);
-        Click("Setting", ui.transform, 420, 900, ui.OnButtonSetting);
+        Click("Back", ui.transform, -420, 1630, ui.OnButtonBack);
+        Click("Setting", ui.transform, 420, 1630, ui.OnButtonSetting);
         Set(ui, "prevButton", Click("Prev", ui.transform, -400, 0, ui.OnButtonLevelPrev));
         Click("Reset", ui.transform, -200, 0, ui.OnButtonReset);
         Set(ui, "undoButton", Click("Undo", ui.transform, 0, 0, ui.OnButtonUndo));

@@ -166,6 +166,8 @@ public class Drawer : MonoBehaviour
         drawList.Clear();
 
         focused = null;
+        // The first stroke after a reset counts, whatever its colour.
+        lastDotIndex = 0;
 
         foreach (GameObject g in trash)
         {

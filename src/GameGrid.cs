@@ -138,10 +138,10 @@ public class GameGrid : MonoBehaviour
 
         newDrawing.Init(dotList.FindAll(x => x.GetDotIndex() == hint.dotIndex), hint);
         spawned.Add(newDrawing.gameObject);
+        // Counted before PushHint, whose CHECK_SOLVE rates a clear by this hint.
+        GameMain.CurrentMoveCount++;
         // Passed to Drawer so the hint line is known there beside the player's lines.
         Drawer.PushHint(newDrawing);
-
-        GameMain.CurrentMoveCount++;
     }
 
     /// <summary>

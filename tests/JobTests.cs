@@ -153,13 +153,14 @@ public class JobTests
         using var play = new Play();
         play.OpenLevel(1, 1);
         play.Line((0, 0), (0, 4));
+        play.Line((4, 0), (4, 4));
         play.Host.Click("Hint");
-        Assert.Equal(2, play.Lines);
+        Assert.Equal(3, play.Lines);
         var hint = play.Host.Find("GameGrid").GetComponentsInChildren<Drawing>().Single();
         Assert.Equal(2, hint.GetLineIndex());
         Assert.True(hint.LineRenderer.positionCount > 5);
         Assert.Equal(new Vector3(-392, 0, 0), hint.LineRenderer.GetPosition(0));
-        Assert.Equal(2, GameMain.CurrentMoveCount);
+        Assert.Equal(3, PlayerDataManager.Instance.GetLevelData(GameMain.GetCurrentPackIndex(), 1).record);
     }
 
     [Fact]

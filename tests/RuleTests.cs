@@ -64,6 +64,9 @@ public class RuleTests
         play.Line((0, 4), (0, 0));
         Assert.Equal(2, play.Lines);
         Assert.Equal(3, GameMain.CurrentMoveCount);
+        play.Host.Click("Reset");
+        play.Line((0, 0), (0, 4));
+        Assert.Equal(1, GameMain.CurrentMoveCount);
     }
 
     [Fact]
