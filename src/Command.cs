@@ -17,7 +17,7 @@ public class Command : MonoBehaviour
             info.RedirectStandardError = true;
             info.UseShellExecute = false;
             info.CreateNoWindow = true;
-            var process = new Process { StartInfo = info };
+            using var process = new Process { StartInfo = info };
             process.Start();
             process.WaitForExit();
             string result = process.StandardOutput.ReadToEnd();

@@ -111,8 +111,6 @@ public class Drawing : MonoBehaviour
             List<Vector2> path = new List<Vector2>();
             for (int i = 0; i < hint.xArr.Count; i++)
                 path.Add(new Vector2(hint.xArr[i], hint.yArr[i]));
-            // Only this branch fills points, so a complex hint ends up with an empty edge
-            // collider.
             foreach (var point in SetCurvedLineRendererComponent(true).InitPoint(path))
             {
                 points.Add(new Vector2(point.x, point.y));
@@ -129,6 +127,7 @@ public class Drawing : MonoBehaviour
                 lineRenderer.positionCount = i + 1;
                 lineRenderer.SetPosition(i, new Vector3(hint.xArr[i], hint.yArr[i], 0));
             }
+            points.AddRange(path);
         }
         // The collider is enabled only after both branches are done so it holds the final points.
         edgeCollider2D.enabled = true;

@@ -38,15 +38,15 @@ public class EventManager : MonoSingleton<EventManager>
 		// change the list being enumerated.
 		foreach (onEvent e in actionList)
 		{
-			// Equals(null) is true when a delegate's Unity target has been destroyed, so listeners
+			// A listener whose Unity target has been destroyed compares equal to null, so listeners
 			// left from unloaded objects are skipped instead of invoked.
-			if (e.Equals(null) == false)
+			if ((e.Target is Object target && target == null) == false)
 				NotNullList.Add(e);
 		}
 
 		foreach (onEvent e in NotNullList)
 		{
-			if (e.Equals(null)) continue;
+			if (e.Target is Object target && target == null) continue;
 
 			e(eventType, sender, param);
 		}
@@ -82,7 +82,7 @@ public class EventManager : MonoSingleton<EventManager>
 			for (int i = item.Value.Count - 1; i >= 0; i--)
 			{
 				// 비어있는 곳 제거
-				if (item.Value[i].Equals(null))
+				if (item.Value[i].Target is Object target && target == null)
 				{
 					item.Value.RemoveAt(i);
 				}

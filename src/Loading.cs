@@ -13,15 +13,19 @@ public class Loading : MonoSingleton<Loading>
 	[SerializeField] private Text loadingText;
 	
 	private IEnumerator loadingFadeCoroutine;
+
+	private bool isFadingOut;
 	
 	public void ShowLoading(string msg = "")
 	{
 		// The text updates even if the overlay is already up.
 		loadingText.text = msg;
 
-		if (loadingUI.gameObject.activeInHierarchy)
+		// An overlay that is fading out is still active, and is faded in again.
+		if (loadingUI.gameObject.activeInHierarchy && !isFadingOut)
 			return;
 
+		isFadingOut = false;
 		// A running fade-out is stopped so it cannot deactivate the overlay after this fade-in.
 		if (loadingFadeCoroutine != null)
 			StopCoroutine(loadingFadeCoroutine);
@@ -51,6 +55,7 @@ public class Loading : MonoSingleton<Loading>
 		if (loadingFadeCoroutine != null)
 			StopCoroutine(loadingFadeCoroutine);
 
+		isFadingOut = true;
 		loadingFadeCoroutine = FadeOutLoading();
 		StartCoroutine(loadingFadeCoroutine);
 	}

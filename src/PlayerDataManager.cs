@@ -177,12 +177,13 @@ public class PlayerDataManager : MonoSingleton<PlayerDataManager>
         else // 원래 쓰던 사용자
         {
             IsFirstAppInstall = false;
-            // Parsed with the current culture, the same way DateTime.Now.ToString writes it below.
+            // The round-trip form written below parses in any culture; older values parse in the
+            // culture that wrote them.
             lastLoginDateTime = Convert.ToDateTime(testValue);
         }
 
         // 로그인 한 시간 저장하기
-        PlayerPrefs.SetString("LastLoginDateTime", System.DateTime.Now.ToString());
+        PlayerPrefs.SetString("LastLoginDateTime", System.DateTime.Now.ToString("o"));
         PlayerPrefs.Save();
     }
 

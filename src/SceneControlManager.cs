@@ -24,7 +24,11 @@ public class SceneControlManager : MonoSingleton<SceneControlManager>
         loadedScene = new List<SceneClass>();
 
         if (currentScene != null)
+        {
+            // Recorded so that a later load of the first scene reactivates it.
+            loadedScene.Add(currentScene);
             currentScene.OnSceneShow();
+        }
     }
     public void LoadScene(SceneType sceneType)
     {

@@ -113,8 +113,7 @@ public class Stage
         }
     }
     /// <summary>
-    /// Zeroes both maps but keeps their size. hintList is accessed directly and can be null for a
-    /// Stage built only from a pack id.
+    /// Zeroes both maps but keeps their size, and drops the hints.
     /// </summary>
     public void Clear()
     {
@@ -226,6 +225,9 @@ public class Stage
     public Stage(string packId)
     {
         this.PackId = packId;
+        this.gridCells = new TileMap();
+        this.dotPositions = new TileMap();
+        this.hintList = new List<Hint>();
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Page dots under bottomLayout; the current page is clamped to the range 0..maxPage.
+/// Page dots under bottomLayout; the current page is clamped to the range 0..maxPage - 1.
 /// </summary>
 public class UIPagination : MonoBehaviour
 {
@@ -21,8 +21,8 @@ public class UIPagination : MonoBehaviour
         get { return currentPage; }
         set
         {
-            // Clamped to maxPage itself, one beyond the last dot index.
-            currentPage = Mathf.Clamp(value, 0, maxPage);
+            // Clamped to the last dot index.
+            currentPage = Mathf.Clamp(value, 0, maxPage - 1);
         }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -45,6 +46,12 @@ public class JobTests
         Assert.Equal(1, hint.dotIndex);
         Assert.Equal(1, hint.complex);
         Assert.True(hint.xArr.Count > 2);
+
+        play.Host.Click("Play");
+        play.Host.Wait(2);
+        EventManager.Instance.DispatchEvent(EVENT_TYPE.BTN_HINT);
+        var drawn = play.Host.Find("GameGrid").GetComponentsInChildren<Drawing>().Single();
+        Assert.Equal(hint.xArr.Count, drawn.EdgeCollider.points.Length);
         Assert.Empty(play.Errors);
     }
 
@@ -63,6 +70,12 @@ public class JobTests
         play.Host.Click("Back");
         Assert.Equal(SceneLobby.STATE.MAIN, SceneLobby.State);
         Assert.True(play.Shown("TopUI"));
+
+        var coins = play.Host.Find("Coins").GetComponent<Text>();
+        UnityEngine.Object.Destroy(play.Host.Find("Currency"));
+        play.Host.Step();
+        PlayerDataManager.Instance.AddCoin(2);
+        Assert.Equal("0", coins.text);
     }
 
     [Fact]
@@ -205,13 +218,24 @@ public class JobTests
     [Fact]
     public void PlayerDataIsSavedAtQuitAndLoadedAtStart()
     {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         using var play = new Play();
         play.OpenLevel(1, 1);
         play.Solve();
         play.Host.Quit();
         Assert.DoesNotContain("\"key_coin\":\"3\"", File.ReadAllText(Path.Combine(play.DataPath, "PlayerPrefs.json")));
 
-        play.Start("Lobby");
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        try
+        {
+            play.Start("Lobby");
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        Assert.Empty(play.Errors);
         Assert.Equal("3", play.Text("Coins"));
         play.OpenPack(1);
         Assert.Equal(new[] { "CLEARED", "NEXT", "LOCKED" }, Enumerable.Range(1, 3).Select(play.StageState));
@@ -261,6 +285,21 @@ public class JobTests
         Loading.Instance.HideLoading();
         play.Host.Wait(0.3f);
         Assert.False(play.Shown("LoadingUI"));
+
+        Loading.Instance.ShowLoading("Again");
+        play.Host.Wait(0.3f);
+        Loading.Instance.HideLoading();
+        play.Host.Wait(0.1f);
+        Loading.Instance.ShowLoading("Again");
+        play.Host.Wait(0.3f);
+        Assert.Equal(1, play.Host.Find("LoadingUI").GetComponent<CanvasGroup>().alpha, 1);
+
+        SceneControlManager.Instance.LoadSceneAsync(SceneType.FirstLoad);
+        play.Host.Wait(2);
+        SceneControlManager.Instance.LoadSceneAsync(SceneType.Lobby);
+        play.Host.Wait(2);
+        Assert.True(play.Shown("Start"));
+        Assert.Empty(play.Errors);
     }
 
     [Fact]
@@ -350,5 +389,6 @@ public class JobTests
         stage.GridCells.AddCol();
         Assert.Equal((4, 3), (stage.GridCells.GetWidth(), stage.GridCells.GetHeight()));
         Assert.Equal(2, stage.GetDotIndex());
+        new Stage("Art").Clear();
     }
 }
