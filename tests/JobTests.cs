@@ -283,16 +283,13 @@ public class JobTests
         Assert.Equal(1, play.Host.Find("LoadingUI").GetComponent<CanvasGroup>().alpha, 1);
         Assert.Equal("Loading", play.Text("LoadingText"));
         Loading.Instance.HideLoading();
-        play.Host.Wait(0.3f);
-        Assert.False(play.Shown("LoadingUI"));
-
-        Loading.Instance.ShowLoading("Again");
-        play.Host.Wait(0.3f);
-        Loading.Instance.HideLoading();
         play.Host.Wait(0.1f);
-        Loading.Instance.ShowLoading("Again");
+        Loading.Instance.ShowLoading("Loading");
         play.Host.Wait(0.3f);
         Assert.Equal(1, play.Host.Find("LoadingUI").GetComponent<CanvasGroup>().alpha, 1);
+        Loading.Instance.HideLoading();
+        play.Host.Wait(0.3f);
+        Assert.False(play.Shown("LoadingUI"));
 
         SceneControlManager.Instance.LoadSceneAsync(SceneType.FirstLoad);
         play.Host.Wait(2);
