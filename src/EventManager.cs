@@ -38,8 +38,8 @@ public class EventManager : MonoSingleton<EventManager>
 		// change the list being enumerated.
 		foreach (onEvent e in actionList)
 		{
-			// A listener whose Unity target has been destroyed compares equal to null, so listeners
-			// left from unloaded objects are skipped instead of invoked.
+			// A destroyed Unity target compares equal to null, so listeners left from unloaded
+			// objects are skipped instead of invoked.
 			if ((e.Target is Object target && target == null) == false)
 				NotNullList.Add(e);
 		}
