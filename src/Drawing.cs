@@ -24,11 +24,11 @@ public class Drawing : MonoBehaviour
     public Dot root { get; private set; }
     public Dot tail { get; private set; }
     protected bool complex;
-    int _lindindex = 0;
+    int _lineIndex = 0;
     private int lineIndex
     {
-        get => _lindindex;
-        set => _lindindex = value;
+        get => _lineIndex;
+        set => _lineIndex = value;
     }
     public virtual LineRenderer LineRenderer => lineRenderer;
     public virtual EdgeCollider2D EdgeCollider => edgeCollider2D;

@@ -19,7 +19,7 @@ public class StageInfoUI : MonoBehaviour
     /// <summary>
     /// Rebuilds all four labels from GameMain on every UPDATE_STAGE_UI, whatever the payload.
     /// </summary>
-    private void OnUpdateUI(EVENT_TYPE eVENT, Component s, object p)
+    private void OnUpdateUI(EVENT_TYPE eventType, Component s, object p)
     {
         levelText.text = "LEVEL " + GameMain.GetCurrentLevelIndex();
         packNameText.text = GameMain.GetCurrentPackName();

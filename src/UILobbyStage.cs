@@ -30,7 +30,7 @@ public class UILobbyStage : MonoBehaviour
         EventManager.Instance.Off(EVENT_TYPE.LOBBY_STAGE, OnSetupDiv);
     }
 
-    void OnSetupDiv(EVENT_TYPE eVENT, Component s, object p)
+    void OnSetupDiv(EVENT_TYPE eventType, Component s, object p)
     {
         // Old sections are returned first so a pack switch never mixes stages.
         ClearDiv();
