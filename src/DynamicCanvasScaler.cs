@@ -59,9 +59,6 @@ public class DynamicCanvasScaler : MonoBehaviour
     /// <returns></returns>
     public Vector2 ScreenToCansvasPos(Vector2 screenPos)
     {
-        var referenceRatio = scaler.referenceResolution.x / scaler.referenceResolution.y;
-        var currentRatio = (float)Screen.width / Screen.height;
-
         // Screen pixels are scaled to 0..1 and then by the canvas size, e.g. x 540 of 1080 times
         // width 1000 gives 500.
         Vector2 viewportPosition = new Vector2(screenPos.x / Screen.width, screenPos.y / Screen.height);
@@ -74,9 +71,6 @@ public class DynamicCanvasScaler : MonoBehaviour
     /// <returns></returns>
     public Vector2 ViewPortToCansvasPos(Vector2 viewportPos)
     {
-        var referenceRatio = scaler.referenceResolution.x / scaler.referenceResolution.y;
-        var currentRatio = (float)Screen.width / Screen.height;
-
         return new Vector2(RT.rect.width, RT.rect.height) * viewportPos;
     }
 }

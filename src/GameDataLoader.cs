@@ -96,7 +96,7 @@ public class GameDataLoader : MonoSingleton<GameDataLoader>
 
     void SortPackList()
     {
-        packDataList.Sort(new System.Comparison<StageData>(Compare));
+        packDataList.Sort(Compare);
     }
 
     /// <summary>

@@ -39,10 +39,10 @@ public class GameGrid : MonoBehaviour
     public List<Dot> GetDots()
     {
         List<Dot> result = new List<Dot>();
-        foreach(var row in dotList)
+        foreach(var dot in dotList)
         {
-            if (result.Find(x => x.GetDotIndex() == row.GetDotIndex()) == null)
-                result.Add(row);
+            if (result.Find(x => x.GetDotIndex() == dot.GetDotIndex()) == null)
+                result.Add(dot);
         }
         return result;
     }
@@ -103,24 +103,24 @@ public class GameGrid : MonoBehaviour
             for (int col = 0; col < stage.GridCells.GetWidth(); col++)
             {
                 var parentCell = MonoSingleton<ObjectGenerator>.Instance.GenerateObject(gridCellPrefab, gridContainer.transform);
-                var cellRectT = parentCell.GetComponent<GridCell>();
+                var gridCell = parentCell.GetComponent<GridCell>();
 
                 float newPositionX = col * (currentCellSize) - leftStart / 2 + (currentCellSize) / 2;
                 // Y runs downward, so row 0 is the top row.
                 float newPositionY = -row * (currentCellSize) + topStart / 2 - (currentCellSize) / 2;
 
                 // Scales the prefab so that its longer side fills exactly one cell.
-                float size = currentCellSize / Mathf.Max(cellRectT.RectT.rect.width, cellRectT.RectT.rect.height);
-                cellRectT.transform.localScale = new Vector3(size, size, 1);
-                cellRectT.RectT.anchoredPosition = new Vector2(newPositionX, newPositionY);
+                float size = currentCellSize / Mathf.Max(gridCell.RectT.rect.width, gridCell.RectT.rect.height);
+                gridCell.transform.localScale = new Vector3(size, size, 1);
+                gridCell.RectT.anchoredPosition = new Vector2(newPositionX, newPositionY);
 
-                thisInnerList.Add(cellRectT);
+                thisInnerList.Add(gridCell);
                 var cellPos = new CellPos(row, col);
 
                 var border = new Border(stage, cellPos);
                 // The map is indexed by row, then column; a dot index of 0 means no dot.
-                cellRectT.Setup(cellPos, stage.GridCells.map[row].list[col].value, stage.DotPositions.map[row].list[col].value, border);
-                spawned.Add(cellRectT.gameObject);
+                gridCell.Setup(cellPos, stage.GridCells.map[row].list[col].value, stage.DotPositions.map[row].list[col].value, border);
+                spawned.Add(gridCell.gameObject);
             }
         }
     }
@@ -130,10 +130,10 @@ public class GameGrid : MonoBehaviour
     /// </summary>
     public void ShowHint(Hint hint)
     {
-        GameObject drawingObj = Instantiate(DrawingPrefab.gameObject, Vector3.zero, Quaternion.identity) as GameObject;
-        Drawing newDrawing = (Drawing)drawingObj.GetComponent<Drawing>();
+        GameObject drawingObj = Instantiate(DrawingPrefab, Vector3.zero, Quaternion.identity);
+        Drawing newDrawing = drawingObj.GetComponent<Drawing>();
         newDrawing.transform.SetParent(transform);
-        newDrawing.transform.localScale = Vector3.one * 1.0f;
+        newDrawing.transform.localScale = Vector3.one;
         newDrawing.transform.localPosition = Vector3.zero;
 
         newDrawing.Init(dotList.FindAll(x => x.GetDotIndex() == hint.dotIndex), hint);

@@ -15,8 +15,7 @@ public class Localizing
                 return commonTextData.EN;
             }
 		}
-        string s = new System.Exception().ToString();
-		return s;
+		return new System.Exception().ToString();
 	}
 
 }
